@@ -22,6 +22,17 @@ public static class Scenes {
 		case "_menu-c#":
 			menu();
 			break;
+		case "options-c#":
+			options();
+			break;
+		case "help-c#":
+			camera();
+			labels("LANG_HELP", "LANG_BRIEF_1", "LANG_BRIEF_2", "LANG_MECHANICS", "LANG_SNAKE_BLOCK", "LANG_SNAKE_DESC", "LANG_LADDER", "LANG_LADDER_DESC", "LANG_STAR", "LANG_STAR_DESC");
+			break;
+		case "credit-c#":
+			camera();
+			labels("LANG_GAME_NAME", "LANG_FINAL_BOSS");
+			break;
 		}
 	}
 
@@ -54,6 +65,38 @@ public static class Scenes {
 			_button.AddComponent<fixButtonPositionOnAllResolutions>();
 		labels("LANG_GAME_NAME", "LANG_SINGLE_PLAYER", "LANG_TWO_PLAYER", "LANG_HELP", "LANG_OPTIONS", "LANG_RATE_US");
 		item("octopus", 2.5f, 0.5f, -4).AddComponent<oktapusMover>();
+	}
+
+	static void options()
+	{
+		camera();
+		var _holder = new GameObject("options");
+		_holder.AddComponent<AudioSource>();
+		var _options = _holder.AddComponent<optionsManager>();
+		placeholders(_options);
+		_options.soundBTN = item("BTN_sound", 1.5f, 1, 3);
+		_options.soundBtnTextures = textures("sound_off", "sound_on");
+		_options.gfxBTN = item("BTN_gfx", 1.5f, 1, 2);
+		_options.gfxBtnTextures = textures("gfx_off", "gfx_on");
+		_options.autoBTN = item("BTN_movementAuto", 0, 1, 1);
+		_options.manualBTN = item("BTN_movementManual", 1.5f, 1, 1);
+		_options.movementCheckTextures = textures("unchecked", "checked");
+		_options.bgPrevBTN = item("BTN_prev", -1.5f, 1, -0.5f);
+		_options.bgNextBTN = item("BTN_next", 1.5f, 1, -0.5f);
+		_options.bgPreviewPlane = item("bgPreview", 0, 1, -0.5f);
+		_options.bgTextures = backgrounds();
+		_options.langPrevBTN = item("BTN_L_prev", -1.5f, 1, -2.5f);
+		_options.langNextBTN = item("BTN_L_next", 1.5f, 1, -2.5f);
+		_options.langPreviewPlane = item("langPreview", 0, 1, -2.5f);
+		_options.langTextures = textures("lang_EN", "lang_KH");
+		item("OK_Btn", 0, 1, -4);
+		labels("LANG_OPTIONS", "LANG_SOUND", "LANG_VISUAL_EFFECT", "LANG_MOVEMENT", "LANG_AUTOMATIC", "LANG_MANUAL", "LANG_BACKGROUND", "LANG_LANGUAGE", "LANG_DONE");
+	}
+
+	// The five boards' backgrounds, shown on the options screen and in the game.
+	static Texture2D[] backgrounds()
+	{
+		return textures("bg0", "bg1", "bg2", "bg3", "bg4");
 	}
 
 	static void camera()

@@ -1,6 +1,6 @@
 /*
- * Holds the saved language code, KH when none is stored, and sends every lookup to
- * stringTable_KH.getTranslated whatever that code is.
+ * Holds the saved language code, KH when none is stored, and sends every lookup to the string
+ * table of that code.
  */
 using UnityEngine;
 
@@ -16,7 +16,7 @@ public class LanguageManager : MonoBehaviour {
 	//Access translation from Keys
 	public static string Translate(string _phrase)
 	{
-		return (stringTable_KH.getTranslated(_phrase));
+		return currentLang == "EN" ? stringTable_EN.getTranslated(_phrase) : stringTable_KH.getTranslated(_phrase);
 	}
 		
 }
