@@ -33,6 +33,9 @@ public static class Scenes {
 			camera();
 			labels("LANG_GAME_NAME", "LANG_FINAL_BOSS");
 			break;
+		case "game-c#":
+			game();
+			break;
 		}
 	}
 
@@ -93,18 +96,99 @@ public static class Scenes {
 		labels("LANG_OPTIONS", "LANG_SOUND", "LANG_VISUAL_EFFECT", "LANG_MOVEMENT", "LANG_AUTOMATIC", "LANG_MANUAL", "LANG_BACKGROUND", "LANG_LANGUAGE", "LANG_DONE");
 	}
 
+	static void game()
+	{
+		camera().GetComponent<AudioSource>().clip = new AudioClip("music");
+		new GameObject("LanguageManager").AddComponent<LanguageManager>();
+		var _holder = new GameObject("game");
+		_holder.AddComponent<AudioSource>();
+		var _game = _holder.AddComponent<GlobalGameManager>();
+		placeholders(_game);
+		// Cell n: row (n-1)/10, its columns left to right on even rows and back on odd ones.
+		cells = Enumerable.Range(0, 100).Select(i => item("cell_" + (i + 1), -3.16f + 0.71f * (i / 10 % 2 == 0 ? i % 10 : 9 - i % 10), 0, -2.71f + 0.908f * (i / 10))).ToArray();
+		foreach (GameObject _cell in cells)
+			_cell.GetComponent<Renderer>().enabled = false;
+		_game.dummyPositions = cells;
+		_game.player_1 = item("__player_1", -3.16f, 0, -2.71f);
+		_game.AI = item("__AI", -3.16f, 0, -2.71f);
+		_game.AITextures = textures("player_2", "computer");
+		_game.dice = item("Dice", 2.5f, 0.5f, -4.2f);
+		_game.dice_2 = item("Dice_2", -2.5f, 0.5f, -4.2f);
+		_game.diceMats = Enumerable.Range(1, 6).Select(n => new Material("dice_" + n)).ToArray();
+		_game.screenTextObject = item("screenText", 0, 1, -3.6f);
+		_game.screenTextObject.AddComponent<TextMesh>();
+		_game.GUI_P1 = item("GUI_P1", 0, 1, -4.6f);
+		_game.GUI_AI = item("GUI_AI", -2.6f, 1, -4.6f);
+		_game.GUI_Circle = item("GUI_Circle", 0, 1, -4.6f);
+		_game.GUI_Circle.AddComponent<selectionCircle>();
+		_game.backgroundPlane = item("background", 0, -0.1f, 1.4f);
+		_game.backgroundTexture = backgrounds();
+		_game.slideTrailRenderer = item("slideTrail", 0, 1, 0);
+		// Placed by the chosen background; the others stay off the board.
+		_game.ladderGO = Enumerable.Range(1, 5).Select(n => item("ladder_" + n, 10, 0, 0)).ToArray();
+		_game.snakeGO = Enumerable.Range(1, 7).Select(n => item("snake_" + n, 10, 0, 0)).ToArray();
+		_game.starGO = Enumerable.Range(1, 9).Select(n => item("star_" + n, 10, 0, 0)).ToArray();
+		foreach (GameObject _star in _game.starGO)
+			_star.AddComponent<starRotator>();
+		_game.heartIcon = item("heart", 2.6f, 0.1f, 6);
+		_game.snakeWithElectricity = new[] { item("electricSnake_1", -2.2f, 0.1f, 5.4f), item("electricSnake_2", 2.2f, 0.1f, -2.2f) };
+		foreach (GameObject _snake in _game.snakeWithElectricity)
+			_snake.SetActive(false);
+		_game.winPlane = item("winPlane", 10, 2, 0);
+		_game.winPlaneText = item("winPlaneText", 0, 0.1f, 0.5f, _game.winPlane.transform);
+		_game.winPlaneText.AddComponent<TextMesh>();
+		item("winReply", -1, 0.1f, -1, _game.winPlane.transform);
+		item("winMenu", 1, 0.1f, -1, _game.winPlane.transform);
+		GameObject _fireWorks = prefab("fireWorks");
+		_fireWorks.AddComponent<particleSelfDestroy>();
+		_game.fireWorks = new[] { _fireWorks };
+		_game.starPrizeObject = prefab("starPrize");
+		GameObject _prizeText = item("starPrizeText", 0, 0.1f, 0, _game.starPrizeObject.transform);
+		_prizeText.AddComponent<TextMesh>();
+		_game.starPrizeObject.AddComponent<starPrize>().child3DText = _prizeText;
+		_game.bubbleSplash = prefab("bubbleSplash");
+		_game.bubbleSplash.AddComponent<selfDestroy>();
+
+		var _hud = new GameObject("HUD").AddComponent<hudManagaer>();
+		_hud.soundButton = item("_sound", 2.6f, 1, 6.5f);
+		_hud.soundBtnTextures = textures("sound_on", "sound_off");
+		_hud.pausePlane = item("pausePlane", 0, 2, 0);
+		_hud.pauseHolder = new GameObject("pauseHolder");
+		_hud.pauseHolder.transform.localPosition = new Vector3(0, 3, 0);
+		item("_replay", 0, 0, 1, _hud.pauseHolder.transform);
+		item("_menu", 0, 0, -1, _hud.pauseHolder.transform);
+		item("_pauseHUD", -2.6f, 1, 6.5f);
+
+		var _gfx = new GameObject("GFX").AddComponent<gfxActivator>();
+		_gfx.mustBeActiveObjects = _game.snakeWithElectricity;
+		GameObject _water = item("waterSurface", 0, -0.05f, 1.4f);
+		_water.AddComponent<AnimatedTextureUV>();
+		GameObject _seaweed = item("seaweed", 3, 0, 3);
+		_seaweed.AddComponent<scaleAnimator>();
+		_gfx.mustBeDeactiveObjects = new[] { _water, _seaweed };
+	}
+
+	// An object kept out of the frames until it is instantiated.
+	static GameObject prefab(string _name)
+	{
+		GameObject _prefab = item(_name, 0, 0, 0);
+		Engine.prefab(_prefab);
+		return _prefab;
+	}
+
 	// The five boards' backgrounds, shown on the options screen and in the game.
 	static Texture2D[] backgrounds()
 	{
 		return textures("bg0", "bg1", "bg2", "bg3", "bg4");
 	}
 
-	static void camera()
+	static GameObject camera()
 	{
 		var _camera = new GameObject("Main Camera");
 		_camera.transform.position = new Vector3(0, 10, 0);
 		_camera.AddComponent<Camera>();
 		_camera.AddComponent<AudioSource>();
+		return _camera;
 	}
 
 	// A LanguageManager and a 3D text for each language entry, named after it.

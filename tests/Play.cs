@@ -28,10 +28,15 @@ static class Play {
 		return printed();
 	}
 
-	// A tap and the given seconds after it.
+	// A tap, on empty space for no name, and the given seconds after it.
 	public static string tap(string _name, float _seconds)
 	{
-		Engine.tap(GameObject.Find(_name));
+		Engine.tap(_name == null ? null : GameObject.Find(_name));
+		return wait(_seconds);
+	}
+
+	public static string wait(float _seconds)
+	{
 		Program.run(_seconds);
 		return printed();
 	}
