@@ -120,12 +120,17 @@ public static class Program {
 		return Scenes.cells != null && (_object.name == "__player_1" || _object.name == "__AI");
 	}
 
+	// The name of the texture an object shows, or of its material when it has no texture.
+	public static string lookOf(GameObject _object)
+	{
+		Material _material = _object.GetComponent<Renderer>().material;
+		return _material.mainTexture != null ? _material.mainTexture.name : _material.name;
+	}
+
 	static (string look, bool shown, string place) stateOf(GameObject _object)
 	{
-		var _renderer = _object.GetComponent<Renderer>();
-		Material _material = _renderer.material;
-		return (_material.mainTexture != null ? _material.mainTexture.name : _material.name,
-			_object.activeInHierarchy && _renderer.enabled,
+		return (lookOf(_object),
+			_object.activeInHierarchy && _object.GetComponent<Renderer>().enabled,
 			isPiece(_object) ? "cell " + cellOf(_object) : _object.transform.position.ToString());
 	}
 }

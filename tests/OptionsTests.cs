@@ -4,8 +4,7 @@ using Xunit;
 public class OptionsTests {
 	static string look(string _name)
 	{
-		Material _material = GameObject.Find(_name).GetComponent<Renderer>().material;
-		return _material.mainTexture != null ? _material.mainTexture.name : _material.name;
+		return Program.lookOf(GameObject.Find(_name));
 	}
 
 	static void openOptions()
