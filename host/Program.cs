@@ -42,16 +42,21 @@ public static class Program {
 		run(secondsPerCommand);
 	}
 
+	public static void command(string _line)
+	{
+		input(_line);
+		run(secondsPerCommand);
+	}
+
 	// An object's name taps it, a name that is no shown object taps empty space, esc presses
 	// Escape and an empty line only lets time pass.
-	public static void command(string _line)
+	public static void input(string _line)
 	{
 		_line = _line.Trim();
 		if (_line == "esc")
 			Engine.press(KeyCode.Escape);
 		else if (_line != "")
 			Engine.tap(GameObject.Find(_line));
-		run(secondsPerCommand);
 	}
 
 	public static void run(float _seconds)

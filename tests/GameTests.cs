@@ -45,11 +45,6 @@ public class GameTests {
 		return _rolls;
 	}
 
-	static int cell(GameObject _piece)
-	{
-		return Program.cellOf(_piece);
-	}
-
 	[Fact]
 	public void aRollMovesThePieceByTheDieAndTheComputerAnswers()
 	{
@@ -148,13 +143,13 @@ public class GameTests {
 		{
 		}
 		GameObject _first = GameObject.Find("__player_1"), _second = GameObject.Find("__AI");
-		int _firstCell = cell(_first);
+		int _firstCell = Program.cellOf(_first);
 		Assert.DoesNotContain("Dice is rolling", Play.tap("Dice", 2));
-		Assert.Equal(_firstCell, cell(_first));
+		Assert.Equal(_firstCell, Program.cellOf(_first));
 		Assert.Contains("screenText: Dice is rolling. Please wait...\n", Play.tap("Dice_2", 0.1f));
 		Assert.Contains("screenText: Second player got ", Play.wait(6));
-		Assert.True(cell(_second) > 1);
-		Assert.Equal(_firstCell, cell(_first));
+		Assert.True(Program.cellOf(_second) > 1);
+		Assert.Equal(_firstCell, Program.cellOf(_first));
 	}
 
 	[Fact]
@@ -169,20 +164,17 @@ public class GameTests {
 			_die = int.Parse(new string(GameObject.Find("Dice").GetComponent<Renderer>().material.name.Where(char.IsDigit).ToArray()));
 		}
 		GameObject _player = GameObject.Find("__player_1");
-		Assert.Equal(1, cell(_player));
+		Assert.Equal(1, Program.cellOf(_player));
 		for (int _step = 1; _step < _die; _step++)
 		{
 			Play.tap(null, 1);
-			Assert.Equal(1 + _step, cell(_player));
+			Assert.Equal(1 + _step, Program.cellOf(_player));
 		}
 	}
 
 	static string toggle(string _how)
 	{
-		if (_how == "esc")
-			Engine.press(KeyCode.Escape);
-		else
-			Engine.tap(GameObject.Find(_how));
+		Program.input(_how);
 		return Play.wait(1);
 	}
 
@@ -228,7 +220,7 @@ public class GameTests {
 		Assert.Contains("screen: " + _screen, Play.tap(_button, 1));
 		Assert.Equal(_screen, Play.screen);
 		if (_screen == "game-c#")
-			Assert.Equal(1, cell(GameObject.Find("__player_1")));
+			Assert.Equal(1, Program.cellOf(GameObject.Find("__player_1")));
 	}
 
 	[Theory]

@@ -7,6 +7,12 @@ public class OptionsTests {
 		return Program.lookOf(GameObject.Find(_name));
 	}
 
+	// The saved setting as text: the language is kept as a string, the others as numbers.
+	static string saved(string _key)
+	{
+		return _key == "GAME_LANGUAGE" ? PlayerPrefs.GetString(_key) : PlayerPrefs.GetInt(_key).ToString();
+	}
+
 	static void openOptions()
 	{
 		Play.start();
@@ -47,10 +53,10 @@ public class OptionsTests {
 		string _printed = Play.tap(_button, 1);
 		Assert.Contains("sound: tapSfx", _printed);
 		Assert.Equal(_look, look(_shows));
-		Assert.Equal(_saved, _key == "GAME_LANGUAGE" ? PlayerPrefs.GetString(_key) : PlayerPrefs.GetInt(_key).ToString());
+		Assert.Equal(_saved, saved(_key));
 		Play.tap(_button, 1);
 		Assert.Equal(_backLook, look(_shows));
-		Assert.Equal(_back, _key == "GAME_LANGUAGE" ? PlayerPrefs.GetString(_key) : PlayerPrefs.GetInt(_key).ToString());
+		Assert.Equal(_back, saved(_key));
 	}
 
 	[Fact]
