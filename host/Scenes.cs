@@ -109,8 +109,9 @@ public static class Scenes {
 		foreach (GameObject _cell in cells)
 			_cell.GetComponent<Renderer>().enabled = false;
 		_game.dummyPositions = cells;
-		_game.player_1 = item("__player_1", -3.16f, 0, -2.71f);
-		_game.AI = item("__AI", -3.16f, 0, -2.71f);
+		// The pieces stand on the board.
+		_game.player_1 = item("__player_1", -3.16f, 0.1f, -2.71f);
+		_game.AI = item("__AI", -3.16f, 0.1f, -2.71f);
 		_game.AITextures = textures("player_2", "computer");
 		_game.dice = item("Dice", 2.5f, 0.5f, -4.2f);
 		_game.dice_2 = item("Dice_2", -2.5f, 0.5f, -4.2f);

@@ -26,13 +26,16 @@ public class AnimatedTextureUV : MonoBehaviour
         var index = (int)(Time.timeSinceLevelLoad * framesPerSecond) % (uvAnimationTileX * uvAnimationTileY);
         if (index != _lastIndex)
         { 
+            // The tile for the time, also when frames were skipped.
+            iX = index % uvAnimationTileX;
+            iY = index / uvAnimationTileX + 1;
             Vector2 offset = new Vector2(iX * _size.x, 1.0f - _size.y * (iY)); 
             iX++;
             if (iX / uvAnimationTileX == 1.0f)
             {
                 if (uvAnimationTileY != 1) iY++;
                 iX = 0;
-                if (iY / uvAnimationTileY == 1.0f) iY = 1;
+                if (iY / uvAnimationTileY > 1.0f) iY = 1;
             }
             GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
             _lastIndex = index;

@@ -409,8 +409,8 @@ public class GlobalGameManager : MonoBehaviour
         distanceBetweenBeans = Vector3.Distance(player_1.transform.position, AI.transform.position);
         if (distanceBetweenBeans < 0.1f)
         {
-            player_1.transform.position += new Vector3(0.075f, player_1.transform.position.y, 0.18f);
-            AI.transform.position -= new Vector3(0.025f, AI.transform.position.y, 0.075f);
+            player_1.transform.position += new Vector3(0.075f, 0, 0.18f);
+            AI.transform.position -= new Vector3(0.025f, 0, 0.075f);
         }
     }
 

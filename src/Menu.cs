@@ -46,7 +46,7 @@ public class Menu : MonoBehaviour {
 		}else if(Input.GetMouseButtonUp(0)) {
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		}else{
-			yield return false;
+			yield break;
 		}
 		
 		if(Physics.Raycast(ray, out hitInfo)) {

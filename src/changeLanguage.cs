@@ -35,11 +35,11 @@ public class changeLanguage : MonoBehaviour {
 			if (needsColoredFont)
 			{
 				gameObject.GetComponent<TextMesh>().font = enFont; 
-				gameObject.GetComponent<MeshRenderer>().materials[0] = enFontMat; 
+				gameObject.GetComponent<MeshRenderer>().material = enFontMat; 
 			} else 
 			{
 				gameObject.GetComponent<TextMesh>().font = generalFont; 
-				gameObject.GetComponent<MeshRenderer>().materials[0] = generalFontMat; 
+				gameObject.GetComponent<MeshRenderer>().material = generalFontMat; 
 			}
 			
 			GetComponent<TextMesh>().text = LanguageManager.Translate(langEntry);

@@ -48,6 +48,10 @@ public class GameTests {
 	[Fact]
 	public void aRollMovesThePieceByTheDieAndTheComputerAnswers()
 	{
+		// Both pieces start on the first cell, where they are set apart on the board.
+		Game.open(1, true);
+		Assert.Equal(0.1f, GameObject.Find("__player_1").transform.position.y, 3);
+		Assert.Equal(0.1f, GameObject.Find("__AI").transform.position.y, 3);
 		Game _game = Game.play(1, 1);
 		Assert.Equal("screenText: First player's turn. Please roll the dice.", _game.steps[0].text);
 		Assert.Equal("screenText: Dice is rolling. Please wait...", _game.steps[1].text);
@@ -254,7 +258,8 @@ public class GameTests {
 			_widths.Add(_seaweed.localScale.x);
 			_greys.Add(_circle.color.r);
 		}
-		Assert.True(_offsets.Count > 3);
+		// All nine tiles of the water's 3x3 sheet.
+		Assert.Equal(9, _offsets.Count);
 		Assert.Equal(1.6f, _widths.Max());
 		Assert.Equal(1, _widths.Skip(_widths.IndexOf(1.6f)).Min());
 		Assert.Equal(120, _star.eulerAngles.y - _angle, 1);

@@ -9,6 +9,7 @@ public class LanguageTests {
 			TextMesh _label = GameObject.Find(_entry).GetComponent<TextMesh>();
 			Assert.Equal(_table(_entry), _label.text);
 			Assert.Equal("BigBottom", _label.font.name);
+			Assert.Equal("BigBottom", Program.lookOf(_label.gameObject));
 		}
 	}
 

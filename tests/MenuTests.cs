@@ -50,6 +50,10 @@ public class MenuTests {
 		Play.command("RESET");
 		Assert.False(PlayerPrefs.HasKey("InitOK"));
 		Assert.Equal("_menu-c#", Play.screen);
+		// Frames with no tap clear nothing more.
+		PlayerPrefs.SetInt("bgIndex", 3);
+		Play.wait(1);
+		Assert.Equal(3, PlayerPrefs.GetInt("bgIndex"));
 	}
 
 	[Fact]

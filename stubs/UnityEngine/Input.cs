@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity engine: input and picking. The host's taps come as a phone gives them,
- * and a ray from the pointer starts at the tapped object, which Physics.Raycast then hits.
+ * a ray from the pointer starts at the tapped object, and Physics.Raycast hits what a ray starts at.
  */
 namespace UnityEngine {
 
@@ -60,11 +60,12 @@ public struct RaycastHit {
 }
 
 public static class Physics {
-	// Hits the tapped object when the ray starts at it.
+	// Hits the tapped object when the ray starts at it, else an active object that stands there.
 	public static bool Raycast(Ray _ray, out RaycastHit _hitInfo)
 	{
-		GameObject _target = Input.target;
-		bool _hit = _target != null && _target.activeInHierarchy && _ray.origin.Equals(_target.transform.position);
+		GameObject _target = Input.target != null && _ray.origin.Equals(Input.target.transform.position) ? Input.target
+			: Engine.objects.Find(o => o.activeInHierarchy && o.GetComponent<Renderer>() != null && o.transform.position.Equals(_ray.origin));
+		bool _hit = _target != null && _target.activeInHierarchy;
 		_hitInfo = new RaycastHit { transform = _hit ? _target.transform : null };
 		return _hit;
 	}
