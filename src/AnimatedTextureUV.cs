@@ -26,9 +26,6 @@ public class AnimatedTextureUV : MonoBehaviour
         var index = (int)(Time.timeSinceLevelLoad * framesPerSecond) % (uvAnimationTileX * uvAnimationTileY);
         if (index != _lastIndex)
         { 
-            // The tile for the time, also when frames were skipped.
-            iX = index % uvAnimationTileX;
-            iY = index / uvAnimationTileX + 1;
             Vector2 offset = new Vector2(iX * _size.x, 1.0f - _size.y * (iY)); 
             iX++;
             if (iX / uvAnimationTileX == 1.0f)
