@@ -60,12 +60,12 @@ public struct RaycastHit {
 }
 
 public static class Physics {
-	// Hits the tapped object when the ray starts at it, else an active object that stands there.
+	// Hits the tapped object when it is active and the ray starts at it, else another active object there.
 	public static bool Raycast(Ray _ray, out RaycastHit _hitInfo)
 	{
-		GameObject _target = Input.target != null && _ray.origin.Equals(Input.target.transform.position) ? Input.target
-			: Engine.objects.Find(o => o.activeInHierarchy && o.GetComponent<Renderer>() != null && o.transform.position.Equals(_ray.origin));
-		bool _hit = _target != null && _target.activeInHierarchy;
+		bool standsAt(GameObject o) => o != null && o.activeInHierarchy && o.transform.position.Equals(_ray.origin);
+		GameObject _target = standsAt(Input.target) ? Input.target : Engine.objects.Find(o => o.GetComponent<Renderer>() != null && standsAt(o));
+		bool _hit = _target != null;
 		_hitInfo = new RaycastHit { transform = _hit ? _target.transform : null };
 		return _hit;
 	}
