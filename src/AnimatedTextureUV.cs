@@ -2,11 +2,7 @@ using UnityEngine;
 
 public class AnimatedTextureUV : MonoBehaviour
 {
-    private int index; 
     private Vector2 _size;
-    private float uIndex; 
-    private float vIndex; 
-    Vector2 offset = new Vector2();
     private float iX; 
     int uvAnimationTileX = 3; 
     int uvAnimationTileY = 3;

@@ -3,7 +3,6 @@ using System.Collections;
 
 public class menuManager : MonoBehaviour {
 	
-	static bool singleMode;
 	public GameObject[] menuButtons;
 	private float[] menuItemsStartingPositions;
 	public GameObject[] logos;
