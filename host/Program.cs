@@ -75,7 +75,7 @@ public static class Program {
 		if (Scenes.cells == null)
 			return 0;
 		Vector3 _at = _piece.transform.position;
-		return Enumerable.Range(1, 100).OrderBy(n => Vector3.Distance(Scenes.cells[n - 1].transform.position, new Vector3(_at.x, 0, _at.z))).First();
+		return Enumerable.Range(1, Scenes.cells.Length).OrderBy(n => Vector3.Distance(Scenes.cells[n - 1].transform.position, new Vector3(_at.x, 0, _at.z))).First();
 	}
 
 	// New texts, and the look of objects that came since the last frame.
